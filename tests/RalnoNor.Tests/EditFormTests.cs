@@ -35,9 +35,9 @@ namespace RalnoNor
             return form.ShowDialog();
         }
 
-        private static void Drop(editForm form, string box, string file)
+        private static void Drop(editForm form, string box, params string[] files)
         {
-            DataObject data = new DataObject(DataFormats.FileDrop, new string[] { file });
+            DataObject data = new DataObject(DataFormats.FileDrop, files);
             Raise(Get<PictureBox>(form, box), "OnDragDrop",
                 new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
         }
@@ -106,10 +106,7 @@ namespace RalnoNor
         public void Drop_ShowsFirstFile_AndNamesLargeAfterSmallWithUnderscore()
         {
             editForm form = new editForm(_Menu);
-            DataObject data = new DataObject(DataFormats.FileDrop,
-                new string[] { Picture("green.png", Color.Lime), Picture("red.png", Color.Red) });
-            Raise(Get<PictureBox>(form, "smallFNPictureBox"), "OnDragDrop",
-                new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+            Drop(form, "smallFNPictureBox", Picture("green.png", Color.Lime), Picture("red.png", Color.Red));
             Drop(form, "bigFNPictureBox", Picture("blue.png", Color.Blue));
 
             Assert.Equal(Color.Lime.ToArgb(), Pixel(Get<PictureBox>(form, "smallFNPictureBox").Image));
