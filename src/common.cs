@@ -57,12 +57,13 @@ namespace RalnoNor
         static public System.Drawing.Image CreateImage(string filename)
         {
             // FileMode.Open, so a missing file throws instead of yielding no image.
-            System.IO.FileStream inStrm = new System.IO.FileStream(filename,
-                System.IO.FileMode.Open, System.IO.FileAccess.Read);
-
-            Image retv = Image.FromStream(inStrm);
-            inStrm.Close();
-            return retv;
+            using (System.IO.FileStream inStrm = new System.IO.FileStream(filename,
+                System.IO.FileMode.Open, System.IO.FileAccess.Read))
+            using (Image retv = Image.FromStream(inStrm))
+            {
+                // A copy, as an image read from a stream needs that stream for its lifetime.
+                return new Bitmap(retv);
+            }
         }
 
         /// <summary>
@@ -192,16 +193,16 @@ namespace RalnoNor
         }
 
         /// <summary>
-        /// node.Text must have at least six characters, and every ancestor's Tag must be a string[]
-        /// with a folder name at index 1. A "&lt;MENU&gt;" node with parent "B", whose parent is
-        /// "R", and pName1 = pName2 = "A", gives "SOLTANOR/MENU/PIC/R/B/A/A.jpg".
+        /// Every ancestor's Tag must be a string[] with a folder name at index 1. A "&lt;MENU&gt;"
+        /// node with parent "B", whose parent is "R", and pName1 = pName2 = "A", gives
+        /// "SOLTANOR/MENU/PIC/R/B/A/A.jpg".
         /// </summary>
         static public string getFullPath(TreeNode node, string pName1, string pName2)
         {
             TreeNode parentNode = node.Parent;
             string path = "";
 
-            if (node.Text.Substring(0, 6) == "<MENU>")
+            if (node.Text.StartsWith("<MENU>", StringComparison.Ordinal))
             {
                 path = pName1;
             }

@@ -114,9 +114,8 @@ namespace RalnoNor
             short childIndex = 2;
 
             priceTextBox.Enabled = false;
-            // node.Text must have at least six characters or Substring throws. Price is editable
-            // only for nodes that are not "<MENU>".
-            if (_SelectedNode.Text.Substring(0, 6) != "<MENU>")
+            // Price is editable only for nodes that are not "<MENU>".
+            if (!_SelectedNode.Text.StartsWith("<MENU>", StringComparison.Ordinal))
             {
                 childIndex = 4;
 
@@ -197,12 +196,13 @@ namespace RalnoNor
             {
                 string[] tag;
 
-                tag = (string[])_SelectedNode.Tag;
+                // A node without a Tag gets a new one, as in getXmlInfo.
+                tag = (string[])_SelectedNode.Tag ?? new string[9];
 
 
                 short childIndex = 2;
 
-                if (_SelectedNode.Text.Substring(0, 6) != "<MENU>")
+                if (!_SelectedNode.Text.StartsWith("<MENU>", StringComparison.Ordinal))
                 {
                     childIndex = 4;
                 }
@@ -260,8 +260,10 @@ namespace RalnoNor
         private void copyButton_Click(object sender, EventArgs e)
         {
             // Only the name and the shown image are shared. No file is copied, so the large
-            // picture then resolves to the small picture's file.
+            // picture then resolves to the small picture's file, and a large picture dropped
+            // before is not copied over it.
             bigFNLabel.Text = smallFNLabel.Text;
+            _Pic2ReloadFlg = false;
 
             bigFNPictureBox.Image = smallFNPictureBox.Image;
         }

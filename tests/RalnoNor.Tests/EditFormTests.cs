@@ -14,7 +14,7 @@ namespace RalnoNor
         private const string _MenuDir = "SOLTANOR/MENU/PIC/R/B/A/";
 
         private readonly TreeNode _Menu = new TreeNode("<MENU>");
-        private readonly TreeNode _Item = new TreeNode("ITEM01");
+        private readonly TreeNode _Item = new TreeNode("TEA");
 
         public EditFormTests()
         {
@@ -179,15 +179,30 @@ namespace RalnoNor
             });
             Assert.Equal(DialogResult.No, result);
 
+            // The copy button after a large drop copies no file over the small picture's.
+            string blue = Picture("blue.png", Color.Blue);
             form = new editForm(_Item);
             result = ShowDialog(form, delegate
             {
+                Drop(form, "bigFNPictureBox", blue);
                 Get<Button>(form, "copyButton").PerformClick();
                 Answer("Yes");
                 Get<Button>(form, "button1").PerformClick();
             });
             Assert.Equal(DialogResult.Yes, result);
             Assert.Equal(new string[] { "", "I", "", "item text", "I", "350" }, (string[])_Item.Tag);
+            Assert.False(File.Exists(_MenuDir + "I.jpg"));
+
+            // A node without a Tag gets one.
+            TreeNode noTag = new TreeNode("NO TAG");
+            form = new editForm(noTag);
+            result = ShowDialog(form, delegate
+            {
+                Get<RichTextBox>(form, "richTextBox1").Text = "new text";
+                Answer("Yes");
+                Get<Button>(form, "button1").PerformClick();
+            });
+            Assert.Equal("new text", ((string[])noTag.Tag)[3]);
         }
 
         [Fact]
