@@ -196,7 +196,7 @@ namespace RalnoNor
             {
                 string[] tag;
 
-                // A node without a Tag gets a new one, as in getXmlInfo.
+                // A node without a Tag gets a new one, of the size getXmlInfo starts from.
                 tag = (string[])_SelectedNode.Tag ?? new string[9];
 
 
