@@ -25,10 +25,9 @@ namespace RalnoNor
         /// </summary>
         static public string getFirstLang()
         {
-            //Sample's folder list
-            string dbFolder = "CONFIG/SETTING.xml";
+            string settingFname = "CONFIG/SETTING.xml";
             XmlDocument xmlSetting = new XmlDocument();
-            xmlSetting.Load(dbFolder);
+            xmlSetting.Load(settingFname);
 
             XmlElement root = xmlSetting.DocumentElement;
             for (int i = 0; i < root.ChildNodes.Count; i++)
