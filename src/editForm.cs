@@ -92,7 +92,6 @@ namespace RalnoNor
         {
             string[] tag;
 
-            tag = new string[9];
             tag = (string[])_SelectedNode.Tag;
 
             // A node without a Tag leaves every field at its designer text.
@@ -196,7 +195,7 @@ namespace RalnoNor
             {
                 string[] tag;
 
-                // A node without a Tag gets a new one, of the size getXmlInfo starts from.
+                // A node without a Tag gets a new one.
                 tag = (string[])_SelectedNode.Tag ?? new string[9];
 
 
