@@ -107,9 +107,7 @@ namespace RalnoNor
         static public System.Drawing.Color stringToColor(string s)
         {
             if(String.IsNullOrEmpty(s)) {
-                System.Drawing.Color defaultColor = new System.Drawing.Color();
-
-                return defaultColor;
+                return new System.Drawing.Color();
             }
             // Expects exactly three colon-separated integers, as colorToString writes them. Each
             // must be 0–255 or FromArgb throws.
@@ -123,8 +121,7 @@ namespace RalnoNor
                 icol[i++] = int.Parse(c);
             }
 
-            System.Drawing.Color dlgColor = System.Drawing.Color.FromArgb(icol[0], icol[1], icol[2]);
-            return dlgColor;
+            return System.Drawing.Color.FromArgb(icol[0], icol[1], icol[2]);
 
         }
 
